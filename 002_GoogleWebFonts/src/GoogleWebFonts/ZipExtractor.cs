@@ -29,12 +29,11 @@ namespace GoogleWebFonts
 
         public void BeginExtractingFonts(string googleFontsZipFile, string destinationFolder)
         {
-            this.destinationFolder = destinationFolder;
-            this.archivePath = googleFontsZipFile;
-            // A call while extraction is running is ignored, but the fields have already been
-            // replaced, so the running job may read the new paths.
+            // A call while extraction is running is ignored.
             if (worker == null || worker.IsBusy == false)
             {
+                this.destinationFolder = destinationFolder;
+                this.archivePath = googleFontsZipFile;
                 worker.RunWorkerAsync();
             }
         }
@@ -62,9 +61,7 @@ namespace GoogleWebFonts
                         // Skip folder entries
                     }
                     
-                    // Reports the zero-based index, so the last call passes Count - 1 rather than
-                    // Count.
-                    OnFontExtracted(i, entries.Count);
+                    OnFontExtracted(i + 1, entries.Count);
                 }
                 // Raised even if some entries failed to extract.
                 OnFinishedExtractingFonts();

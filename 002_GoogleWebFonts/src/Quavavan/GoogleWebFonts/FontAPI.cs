@@ -3,6 +3,7 @@ using RestSharp;
 using System;
 using System.Collections.Generic;
 using System.ComponentModel;
+using System.Configuration;
 using System.IO;
 using System.Net;
 
@@ -40,7 +41,7 @@ namespace Quavavan.GoogleWebFonts
             if(Directory.Exists(targetFolder))
             {
                 // Async call
-                var client = new RestClient(BaseUrl);
+                var client = new RestClient(ConfigurationManager.AppSettings["GoogleFontsApiUrl"] ?? BaseUrl);
                 var request = new RestRequest();
                 request.AddQueryParameter(APIKeyParamName, APIKey);
 
