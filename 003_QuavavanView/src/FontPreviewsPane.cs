@@ -72,7 +72,7 @@ namespace Quavavan.View
     private void UpdatePreviewText()
     {
       var live = LivePreviewToggleButton.Checked;
-      PreviewsListView.PreviewText = live ? string.Empty : livePreviewText;
+      PreviewsListView.PreviewText = live ? livePreviewText : string.Empty;
     }
 
     // -------------------------------------------------------------------------

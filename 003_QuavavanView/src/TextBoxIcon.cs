@@ -2,7 +2,7 @@ using System;
 using System.ComponentModel;
 using System.Drawing;
 using System.Windows.Forms;
-using Quavavan.Win32;
+using Quavavan.Win32.PInvoke;
 
 namespace Quavavan.View
 {
