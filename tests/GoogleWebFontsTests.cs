@@ -3,6 +3,7 @@ using System.Collections.Generic;
 using System.Configuration;
 using System.IO;
 using System.IO.Compression;
+using System.Net;
 using System.Threading;
 using GoogleWebFonts;
 using Quavavan.GoogleWebFonts;
@@ -46,7 +47,8 @@ public class GoogleWebFontsTests
         Assert.Equal("OFL.txt", File.ReadAllText(Path.Combine(target, "OFL.txt")));
     }
 
-    // Both tests use the port of the App.config setting: one serves it, the other finds it closed.
+    // Both tests use the port of the App.config setting: one serves it, the other answers an error
+    // on it and then finds it closed.
     [Fact]
     public void FontAPIDownloadsEveryFileFromTheApi()
     {
@@ -85,7 +87,29 @@ public class GoogleWebFontsTests
     }
 
     [Fact]
-    public void FontAPIReportsAnApiThatDoesNotAnswer()
+    public void FontAPIReportsAnApiThatAnswersAnErrorOrDoesNotAnswer()
+    {
+        var listener = new HttpListener();
+        listener.Prefixes.Add(new Uri(ConfigurationManager.AppSettings["GoogleFontsApiUrl"]).GetLeftPart(UriPartial.Authority) + "/");
+        listener.Start();
+        listener.BeginGetContext(result =>
+        {
+            var response = listener.EndGetContext(result).Response;
+            response.StatusCode = 403;
+            response.Close();
+        }, null);
+        try
+        {
+            Assert.Equal("Google API answered 403 Forbidden", DownloadError());
+        }
+        finally
+        {
+            listener.Close();
+        }
+        Assert.Equal("Error connecting to Google API", DownloadError());
+    }
+
+    static string DownloadError()
     {
         Exception error = null;
         var raised = new ManualResetEventSlim();
@@ -94,7 +118,7 @@ public class GoogleWebFontsTests
         api.AsyncDownloadFonts(NewFolder());
 
         Assert.True(raised.Wait(20000));
-        Assert.Equal("Error connecting to Google API", error.Message);
+        return error.Message;
     }
 
     [Fact]

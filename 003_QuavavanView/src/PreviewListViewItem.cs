@@ -72,12 +72,13 @@ namespace Quavavan.View
 
         public const float kBaseDPI = 96.0f;
 
+        static readonly Font captionFont = new Font("Segoe UI", 9F);
+
         static public Font CaptionFont
         {
             get
             {
-                var font = new Font("Segoe UI", 9F);
-                return font;
+                return captionFont;
             }
         }
 
@@ -146,6 +147,7 @@ namespace Quavavan.View
 
             graphics.DrawString(font.FaceName, CaptionFont,
                 selected ? SystemBrushes.Window : SystemBrushes.ControlDarkDark, fontNameBounds, format);
+            format.Dispose();
 
             //Draw Preview
             if (!Font.IsActivated)

@@ -52,6 +52,9 @@ namespace Quavavan.GoogleWebFonts
                     // Any other status, such as an aborted request, raises no event at all.
                     switch (response.ResponseStatus)
                     {
+                        case ResponseStatus.Completed when !response.IsSuccessful:
+                            OnError(new Exception(string.Format("Google API answered {0} {1}", (int)response.StatusCode, response.StatusDescription)));
+                            break;
                         case ResponseStatus.Completed:
                             // Ok, let's create a new BackgroundWorker to download the font files and send event when font was downloaded
                             var worker = new BackgroundWorker();
@@ -85,6 +88,7 @@ namespace Quavavan.GoogleWebFonts
                                             logger.Error(e.ToString());
                                         }
                                     }
+                                    webClient.Dispose();
                                 }
                                 // Raised even when some or all downloads failed, since web errors
                                 // are logged and skipped.
