@@ -93,15 +93,15 @@ namespace Quavavan.View
             return kPadding + fontSize + kPadding + CaptionFont.Height + kPadding;
         }
 
-        Quavavan.Addin.FontFace font;
+        FontFace font;
 
-        public Quavavan.Addin.FontFace Font
+        public FontFace Font
         {
             get { return font; }
             private set { font = value; }
         }
 
-        public PreviewListViewItem(Quavavan.Addin.FontFace font)
+        public PreviewListViewItem(FontFace font)
         {
             this.font = font;
         }

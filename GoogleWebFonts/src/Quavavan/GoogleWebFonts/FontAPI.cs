@@ -64,7 +64,7 @@ namespace Quavavan.GoogleWebFonts
                                 // styles adds four to the total.
                                 int totalFonts = GetFontFileCount(response.Data.items);
                                 int downloaded = 0;
-                                OnDownloadProgress(0, GetFontFileCount(response.Data.items));
+                                OnDownloadProgress(0, totalFonts);
                                 foreach (var font in response.Data.items)
                                 {
                                     WebClient webClient = new WebClient();
